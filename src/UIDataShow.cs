@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// This class sits in a file named UIComForms.cs.
+/// </summary>
+public class UIDataShow : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Nested enum, so it is referenced as UIDataShow.UIType.
+    /// </summary>
+    public enum UIType
+    {
+        TotalCredits,
+        CurLevel,
+        CurExp,
+    }
+}
