@@ -112,10 +112,11 @@ public class AActiveAchi
     /// </summary>
     void UnLockThisAchi()
     {
-        // Only marks as unlocking; the reward comes later from OnUnlockSuccess.
+        // Marks as unlocking, then hands on to OnUnlockSuccess, which pays the reward.
         if (!IsUnlocked & !IsUnlocking)
         {
             IsUnlocking = true;//在解锁列队 
+            OnUnlockSuccess();
         }
     }
 

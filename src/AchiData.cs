@@ -28,7 +28,7 @@ public class AchiData
     {
         GameData.GetCredits(myAchiData.myAchiData.achiRewardCredits);
         GameData.gameData.TotalDiamonds += myAchiData.myAchiData.achiRewardDiamonds;
-        // Adding experience can raise the level by one through the CurExp setter.
+        // Adding experience can raise the level through the CurExp setter.
         GameData.gameData.CurExp += myAchiData.myAchiData.achiRewardExp;
 
         GameObject form = LoadPrefab.LoadUI("AchiRewardForm", UIComForms.instance.transform);

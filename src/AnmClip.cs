@@ -14,6 +14,7 @@ public class AnmClip : MonoBehaviour
     void Start()
     {
         clipAnimator = GetComponent<Animator>();
+        InitClip();
     }
 
     void InitClip()

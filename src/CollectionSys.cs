@@ -203,9 +203,9 @@ public class CollectionSys : MonoBehaviour
         // Whether a piece drops is decided by Tools.Probty with the given lootProbty.
         if (Tools.Probty(lootProbty))
         {
-            // The integer Range excludes 10, so Index1 to Index9 can drop. Index0 is never chosen
+            // The integer Range excludes 9, so Index0 to Index8 can drop; Index9 is never chosen
             // here.
-            CollectALoot(sceneIndex, (LootIndex)UnityEngine.Random.Range(1, 10), bet, 1);
+            CollectALoot(sceneIndex, (LootIndex)UnityEngine.Random.Range(0, 9), bet, 1);
         }
     }
 

@@ -63,9 +63,9 @@ public class GameData
                 return;
             }
             curExp = value;
-            // Only one level is gained per assignment; with 100 needed and 250 given, the level
-            // rises once and 150 stays as curExp.
-            if (curExp >= this.LevelUPNeedExp)
+            // Levels up for as long as the experience covers the need; with 100 needed at each
+            // level and 250 given, the level rises twice and 50 stays as curExp.
+            while (curExp >= this.LevelUPNeedExp)
             {//经验超过升级所需经验 降级升级值 升级
                 curExp = curExp - this.LevelUPNeedExp;
                 this.CurLevel++;
@@ -215,9 +215,8 @@ public class GameData
         gameData.TotalCredits += credits;
         gameData.TotalWinCredits += credits;
 
-        // The non-short-circuit & evaluates both sides, so LevelUIRoot.instance is read even when
-        // isShowNow is false.
-        if (isShowNow & LevelUIRoot.instance.gameObject != null)
+        // Short-circuits, so LevelUIRoot.instance is only read when the win is shown now.
+        if (isShowNow && LevelUIRoot.instance.gameObject != null)
         {
             LevelUIButtons.instance.PlayTotalCreditsAnm();
         }

@@ -61,9 +61,8 @@ public class GameManager : MonoBehaviour
         if (myScreenSleepTime < 0)
         {
             myScreenSleepTime = screenSleepTime;
-            // Zero is SleepTimeout.SystemSetting, giving sleep back to the OS once the countdown
-            // runs out.
-            Screen.sleepTimeout = 0;
+            // Gives sleep back to the OS once the countdown runs out.
+            Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
         }
     }
 

@@ -70,7 +70,8 @@ public class GooglePlayGameServerInit2 : MonoBehaviour
     public void PostScore()
     {
         Debug.Log("正在上传分数");
-
+        GmsLeadBroad.PostScore(GmsLeadBroad.curCreditsUid, GameData.gameData.TotalCredits);
+        GmsLeadBroad.PostScore(GmsLeadBroad.totalCreditsUid, GameData.gameData.TotalGetCredits);
     }
     #endregion
 }

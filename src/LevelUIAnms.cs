@@ -53,6 +53,7 @@ public class LevelUIAnms : MonoBehaviour {
 		{
 				CleanAnm();
 				Messenger.AddListener<float, float>("LevelCTL_aSpinWinCreditsStr", OnWinTextAnm);
+				LevelCTL.ListenStateType(LevelCTL.LevelStateType.PlayRoundWinAnm,PlayRoundWinAnm);
 				LevelCTL.ListenStateType(LevelCTL.LevelStateType.FristFreeSpin,PlayFreeSpinStartAnm);
 				LevelCTL.ListenStateType(LevelCTL.LevelStateType.OnFreeSpinEnd,OnFreeSpinEnd);
 				LevelCTL.ListenStateType(LevelCTL.LevelStateType.StartBonusGame,StartBonusGame);

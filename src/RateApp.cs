@@ -39,8 +39,7 @@ public class RateApp : MonoBehaviour {
 				get{return isGooglePlayReward;}
 				set{
 						isGooglePlayReward = value;
-						// This writes the local reward flag's value under the Google Play key.
-						PlayerPrefs.SetInt("RateApp_isGooglePlayReward",isLoacalReward);
+						PlayerPrefs.SetInt("RateApp_isGooglePlayReward",isGooglePlayReward);
 				}
 		}
 
