@@ -135,7 +135,15 @@ public static class Host
             Behaviour b = c as Behaviour;
             if (c is T && go && go.activeInHierarchy && (b == null || b.enabled))
             {
-                send(c as T);
+                // The event system logs a handler's exception and carries on, as Unity does.
+                try
+                {
+                    send(c as T);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine(e);
+                }
             }
         }
     }
