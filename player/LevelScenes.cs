@@ -138,6 +138,7 @@ public static class LevelScenes
     static void BuildLevelUIAnms()
     {
         LevelUIAnms anms = Build.Add<LevelUIAnms>("LevelUIAnms", null);
+        anms.gameObject.AddComponent<UIComAnms>();
         Transform t = anms.transform;
 
         // A tap on the mask skips the win show.

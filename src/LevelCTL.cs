@@ -216,7 +216,8 @@ public class LevelCTL : MonoBehaviour
             roundResult.nextFreeSpinTimes += freeSpins;
             roundResult.totalFreeSpins += freeSpins;
             SetStateType(isPending ? LevelStateType.FreeSpinComb : LevelStateType.FristFreeSpin);
-            // The spin button turns to its free-spin face in about three seconds.
+            // UISpin shows its free-spin face about three seconds after the first trigger; the round
+            // lasts until then so the next spin finds that face up.
             yield return new WaitForSeconds(isPending ? 1f : 3.5f);
         }
         if (ScatterCount(ACardProb.CardType.Bonus) >= 3)

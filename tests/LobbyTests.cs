@@ -220,6 +220,7 @@ public class LobbyTests : GameTest
     public void IdleRewardGrowsEachMinuteIsKeptAndCollected()
     {
         Wait(119);
+        Assert.Equal(SleepTimeout.SystemSetting, Screen.sleepTimeout);
         Click("secondRewardButton");
         Assert.Equal("\"120\"", Shown("curRewardText"));
         Host.Boot();
@@ -227,6 +228,7 @@ public class LobbyTests : GameTest
         Assert.Equal("\"120\"", Shown("curRewardText"));
         Click("UISecondRewardForm/form/collectButton");
         Assert.Equal(5120f, Data.TotalCredits);
+        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
         Assert.Equal("button disabled", Shown("UISecondRewardForm/form/collectButton"));
     }
 

@@ -164,7 +164,7 @@ namespace DG.Tweening.Core
                 catch (Exception e)
                 {
                     t.killed = true;
-                    Console.Error.WriteLine("DOTween: " + e);
+                    Console.WriteLine("DOTween: " + e);
                 }
             }
             tweens.RemoveAll(t => t.killed);
