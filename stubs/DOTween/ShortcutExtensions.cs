@@ -87,11 +87,6 @@ namespace DG.Tweening
             return Shake(t, duration, strength, vibrato, snapping, fadeOut, () => t.localPosition, v => t.localPosition = v);
         }
 
-        public static Tweener DOShakePosition(this Transform t, float duration, float strength = 1, int vibrato = 10,
-            float randomness = 90, bool snapping = false, bool fadeOut = true)
-        {
-            return DOShakePosition(t, duration, new Vector3(strength, strength, strength), vibrato, randomness, snapping, fadeOut);
-        }
 
         public static Tweener DOShakeRotation(this Transform t, float duration, Vector3 strength, int vibrato = 10,
             float randomness = 90, bool fadeOut = true)
@@ -99,11 +94,6 @@ namespace DG.Tweening
             return Shake(t, duration, strength, vibrato, false, fadeOut, () => t.localEulerAngles, v => t.localEulerAngles = v);
         }
 
-        public static Tweener DOShakeRotation(this Transform t, float duration, float strength = 90, int vibrato = 10,
-            float randomness = 90, bool fadeOut = true)
-        {
-            return DOShakeRotation(t, duration, new Vector3(strength, strength, strength), vibrato, randomness, fadeOut);
-        }
 
         public static Tweener DOShakeScale(this Transform t, float duration, Vector3 strength, int vibrato = 10,
             float randomness = 90, bool fadeOut = true)
@@ -111,11 +101,6 @@ namespace DG.Tweening
             return Shake(t, duration, strength, vibrato, false, fadeOut, () => t.localScale, v => t.localScale = v);
         }
 
-        public static Tweener DOShakeScale(this Transform t, float duration, float strength = 1, int vibrato = 10,
-            float randomness = 90, bool fadeOut = true)
-        {
-            return DOShakeScale(t, duration, new Vector3(strength, strength, strength), vibrato, randomness, fadeOut);
-        }
 
         // ---- colours, fill, volume, material ----
         public static Tweener DOFade(this Image target, float endValue, float duration)

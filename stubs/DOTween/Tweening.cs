@@ -14,14 +14,10 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    // The curves the scripts use (Linear, InBack, OutBack) plus the usual ones; the ones not
-    // computed in TweenClock.Evaluate act linear. Unset (the default) is linear too.
+    // The curves the scripts use; Unset (the default) is linear.
     public enum Ease
     {
-        Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic,
-        InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InExpo, OutExpo, InOutExpo,
-        InCirc, OutCirc, InOutCirc, InElastic, OutElastic, InOutElastic, InBack, OutBack, InOutBack,
-        InBounce, OutBounce, InOutBounce, Flash, InFlash, OutFlash, InOutFlash
+        Unset, Linear, InBack, OutBack
     }
 
     public enum LoopType { Restart, Yoyo, Incremental }
@@ -200,25 +196,12 @@ namespace DG.Tweening.Core
 
         internal static float Evaluate(Ease ease, float p)
         {
-            const float c1 = 1.70158f, c2 = c1 * 1.525f, c3 = c1 + 1f;
+            const float c1 = 1.70158f, c3 = c1 + 1f;
             switch (ease)
             {
-                case Ease.InSine: return 1f - (float)Math.Cos(p * Math.PI / 2);
-                case Ease.OutSine: return (float)Math.Sin(p * Math.PI / 2);
-                case Ease.InOutSine: return -((float)Math.Cos(Math.PI * p) - 1f) / 2f;
-                case Ease.InQuad: return p * p;
-                case Ease.OutQuad: return p * (2f - p);
-                case Ease.InOutQuad: return p < 0.5f ? 2f * p * p : 1f - (-2f * p + 2f) * (-2f * p + 2f) / 2f;
-                case Ease.InCubic: return p * p * p;
-                case Ease.OutCubic: { float q = p - 1f; return 1f + q * q * q; }
-                case Ease.InOutCubic: return p < 0.5f ? 4f * p * p * p : 1f - (float)Math.Pow(-2f * p + 2f, 3) / 2f;
                 case Ease.InBack: return c3 * p * p * p - c1 * p * p;
                 case Ease.OutBack: { float q = p - 1f; return 1f + c3 * q * q * q + c1 * q * q; }
-                case Ease.InOutBack:
-                    return p < 0.5f
-                        ? (float)(Math.Pow(2 * p, 2) * ((c2 + 1) * 2 * p - c2) / 2)
-                        : (float)((Math.Pow(2 * p - 2, 2) * ((c2 + 1) * (p * 2 - 2) + c2) + 2) / 2);
-                default: return p;   // Linear, Unset and the curves not worked out here
+                default: return p;   // Linear and Unset
             }
         }
     }
