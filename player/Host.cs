@@ -51,6 +51,7 @@ public static class Host
             return true;
         }
         float seconds;
+        int nth = 0;
         switch (words[0])
         {
             case "quit":
@@ -59,9 +60,9 @@ public static class Host
                 Console.Write(Look());
                 return true;
             case "click":
-                if (words.Length == 2)
+                if (words.Length == 2 || words.Length == 3 && int.TryParse(words[2], out nth) && nth > 0)
                 {
-                    Click(words[1]);
+                    Click(words[1], nth);
                     return true;
                 }
                 break;
@@ -80,14 +81,14 @@ public static class Host
                 }
                 break;
         }
-        Console.WriteLine("commands: look | click PATH | hold PATH SECONDS | wait SECONDS | quit");
+        Console.WriteLine("commands: look | click PATH [N] | hold PATH SECONDS | wait SECONDS | quit");
         return true;
     }
 
-    /// <summary>Pointer down, up and click on the object at PATH, then one second runs.</summary>
-    public static bool Click(string path)
+    /// <summary>Pointer down, up and click on the object at PATH (the Nth match when N is given), then one second runs.</summary>
+    public static bool Click(string path, int nth = 0)
     {
-        GameObject go = Press(path);
+        GameObject go = Press(path, nth);
         if (go == null)
         {
             return false;
@@ -110,9 +111,9 @@ public static class Host
         return true;
     }
 
-    static GameObject Press(string path)
+    static GameObject Press(string path, int nth = 0)
     {
-        GameObject go = Find(path);
+        GameObject go = Find(path, nth);
         if (go == null)
         {
             Console.WriteLine("no such object");
@@ -148,18 +149,22 @@ public static class Host
         }
     }
 
-    /// <summary>The active object whose path ends with PATH; the last in hierarchy order (on top).</summary>
-    public static GameObject Find(string path)
+    /// <summary>
+    /// The active object whose path ends with PATH: the Nth in hierarchy order (as look prints them),
+    /// or with N 0 the last (on top).
+    /// </summary>
+    public static GameObject Find(string path, int nth = 0)
     {
-        GameObject found = null;
+        List<GameObject> found = new List<GameObject>();
         Walk((go, full) =>
         {
             if (full == path || full.EndsWith("/" + path))
             {
-                found = go;
+                found.Add(go);
             }
         });
-        return found;
+        int index = nth == 0 ? found.Count - 1 : nth - 1;
+        return index >= 0 && index < found.Count ? found[index] : null;
     }
 
     /// <summary>A line per active object with a text, button, toggle or image, then the music state.</summary>

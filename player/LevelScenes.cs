@@ -55,6 +55,8 @@ public static class LevelScenes
         winText.gameObject.AddComponent<AnmTextUI>();
         // Pops each time a win shows it.
         winText.gameObject.AddComponent<AnmScale>().isVisibleStart = true;
+        // Hides it again a little after each win, as the scene's AnmSetActive does.
+        winText.gameObject.AddComponent<AnmSetActive>();
         winText.gameObject.SetActive(false);
         clipRoot.winCreditsTextAnm = winText.gameObject;
     }

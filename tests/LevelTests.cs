@@ -62,6 +62,8 @@ public class LevelTests : GameTest
         Assert.Equal("\"5,160.00\"", Shown("LevelUIButtons/totalCreditsText"));
         Assert.Contains("200", Shown("winCreditsTextAnm"));
         Assert.Equal(1, LootPieces());
+        Wait(2);
+        Assert.Null(Shown("winCreditsTextAnm"));
     }
 
     [Fact]

@@ -189,11 +189,12 @@ public class LobbyTests : GameTest
         Assert.Equal("\"player" + PlayerData.Instance.PlayerID + "\"", Shown("playerName"));
         Assert.StartsWith("image 0", Shown("playerLogo"));
         Click("chooseLogo");
-        Click("aLogo(Clone)");
-        Assert.StartsWith("image 5", Shown("playerLogo"));
+        // The five clones share a name; the player's `click PATH N` picks the third.
+        Host.Execute("click aLogo(Clone) 3");
+        Assert.StartsWith("image 3", Shown("playerLogo"));
         Host.Boot();
         Click("userInfoButton");
-        Assert.StartsWith("image 5", Shown("playerLogo"));
+        Assert.StartsWith("image 3", Shown("playerLogo"));
     }
 
     [Fact]

@@ -1,5 +1,5 @@
-// Stands in for the Unity engine's player loop (the host API below is the stand-in's own, see
-// CONTRACT.md) and for SceneManager, Time, Screen, SleepTimeout, Debug and Application.
+// Stands in for the Unity engine's player loop (the host API below is the stand-in's own) and for
+// SceneManager, Time, Screen, SleepTimeout, Debug and Application.
 using System;
 using System.Collections;
 using System.Collections.Generic;
