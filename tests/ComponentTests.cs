@@ -79,7 +79,7 @@ public class ComponentTests : GameTest
         Near(new Vector3(2, 1, 1), scaleV3.transform.localScale);
         Near(new Vector3(100, 50, 0), move.transform.localPosition);
         Near(new Vector3(0, 0, 90), rotate.transform.localEulerAngles);
-        Assert.False(fade.gameObject.activeSelf);
+        Assert.False(fade.gameObject.activeInHierarchy);
         Assert.Equal(0.25f, fill.GetComponent<Image>().fillAmount, 3);
         Near(new Vector3(10, 10, 0), path.transform.position);
         Assert.True(new Vector2(1, 1) == mat.GetComponent<Image>().material.mainTextureOffset);
@@ -115,13 +115,13 @@ public class ComponentTests : GameTest
         Wait(0.2f);
         Assert.DoesNotContain("♪ coinsLoop", Printed());
         Wait(0.2f);
-        Assert.True(hide.gameObject.activeSelf);
+        Assert.True(hide.gameObject.activeInHierarchy);
         Assert.Contains("♪ coinsLoop", Printed());
         Assert.NotEqual("$0.00", text.text);
         Assert.NotEqual("$100.00", text.text);
         Assert.False(rolled);
         Wait(0.6f);
-        Assert.False(hide.gameObject.activeSelf);
+        Assert.False(hide.gameObject.activeInHierarchy);
         Assert.Equal("$100.00", text.text);
         Assert.True(rolled);
         // The un-armed sound stayed silent on its first enable and plays from the next.
@@ -174,7 +174,7 @@ public class ComponentTests : GameTest
         Near(Vector3.zero, burst.localScale);
         Wait(0.5f);
         Near(new Vector3(2, 2, 2), burst.localScale);
-        Assert.False(template.gameObject.activeSelf);
+        Assert.False(template.gameObject.activeInHierarchy);
         // Given the object, it restarts it in place at a world position.
         AnmTools.PlayGameObjectAnm(null, burst.gameObject, new Vector3(5, 5, 0));
         Near(new Vector3(5, 5, 0), burst.position);

@@ -48,8 +48,7 @@ namespace DG.Tweening
         }
 
         /// <summary>Rotates (world rotation) to endValue in Euler degrees. Fast: the short way round on
-        /// each axis; FastBeyond360: the whole angle from the start (720 = two turns); the Add modes: by
-        /// endValue.</summary>
+        /// each axis; FastBeyond360: the whole angle from the start (720 = two turns).</summary>
         public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
             return Rotate(t, endValue, duration, mode, () => t.eulerAngles, v => t.eulerAngles = v);
@@ -60,8 +59,7 @@ namespace DG.Tweening
             return Rotate(t, endValue, duration, mode, () => t.localEulerAngles, v => t.localEulerAngles = v);
         }
 
-        /// <summary>Moves the world position from where it is through the waypoints, at even speed.
-        /// CatmullRom curves through them (resolution samples per segment).</summary>
+        /// <summary>Moves the world position from where it is through the waypoints, at even speed.</summary>
         public static Tweener DOPath(this Transform t, Vector3[] path, float duration, PathType pathType = PathType.Linear,
             PathMode pathMode = PathMode.Full3D, int resolution = 10)
         {
@@ -73,7 +71,7 @@ namespace DG.Tweening
             {
                 List<Vector3> ctrl = new List<Vector3> { t.position };
                 if (path != null) ctrl.AddRange(path);
-                pts = pathType == PathType.CatmullRom ? CatmullRom(ctrl, Math.Max(1, resolution)) : ctrl.ToArray();
+                pts = ctrl.ToArray();
                 along = new float[pts.Length];
                 for (int i = 1; i < pts.Length; i++) along[i] = along[i - 1] + Distance(pts[i - 1], pts[i]);
             };
@@ -163,8 +161,6 @@ namespace DG.Tweening
                 switch (mode)
                 {
                     case RotateMode.FastBeyond360: return endValue;
-                    case RotateMode.WorldAxisAdd:
-                    case RotateMode.LocalAxisAdd: return new Vector3(s.x + endValue.x, s.y + endValue.y, s.z + endValue.z);
                     default: return new Vector3(s.x + Delta(s.x, endValue.x), s.y + Delta(s.y, endValue.y), s.z + Delta(s.z, endValue.z));
                 }
             };
@@ -236,28 +232,6 @@ namespace DG.Tweening
             while (i < pts.Length - 1 && along[i] < d) i++;
             float seg = along[i] - along[i - 1];
             return L3(pts[i - 1], pts[i], seg > 0 ? (d - along[i - 1]) / seg : 1f);
-        }
-
-        static Vector3[] CatmullRom(List<Vector3> c, int resolution)
-        {
-            if (c.Count < 2) return c.ToArray();
-            List<Vector3> outPts = new List<Vector3>();
-            for (int i = 0; i < c.Count - 1; i++)
-            {
-                Vector3 p0 = c[Math.Max(i - 1, 0)], p1 = c[i], p2 = c[i + 1], p3 = c[Math.Min(i + 2, c.Count - 1)];
-                for (int j = 0; j < resolution; j++)
-                {
-                    float u = (float)j / resolution;
-                    outPts.Add(new Vector3(Cr(p0.x, p1.x, p2.x, p3.x, u), Cr(p0.y, p1.y, p2.y, p3.y, u), Cr(p0.z, p1.z, p2.z, p3.z, u)));
-                }
-            }
-            outPts.Add(c[c.Count - 1]);
-            return outPts.ToArray();
-        }
-
-        static float Cr(float p0, float p1, float p2, float p3, float u)
-        {
-            return 0.5f * (2 * p1 + (p2 - p0) * u + (2 * p0 - 5 * p1 + 4 * p2 - p3) * u * u + (3 * p1 - p0 - 3 * p2 + p3) * u * u * u);
         }
     }
 }

@@ -14,17 +14,17 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    // The curves the scripts use; Unset (the default) is linear.
+    // The curves the scripts use.
     public enum Ease
     {
-        Unset, Linear, InBack, OutBack
+        Linear, InBack, OutBack
     }
 
-    public enum LoopType { Restart, Yoyo, Incremental }
+    public enum LoopType { Restart, Yoyo }
 
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+    public enum RotateMode { Fast, FastBeyond360 }
 
-    public enum PathType { Linear, CatmullRom }
+    public enum PathType { Linear }
 
     public enum PathMode { Ignore, Full3D, TopDown2D, Sidescroller2D }
 
@@ -40,7 +40,7 @@ namespace DG.Tweening
         internal TweenCallback onComplete;
         internal bool started, killed;
         internal Action begin;           // reads the start value when the tween starts playing
-        internal Action<float> apply;    // sets the value at t (0 start, 1 end; beyond for overshoot/Incremental)
+        internal Action<float> apply;    // sets the value at t (0 start, 1 end; beyond for overshoot)
 
         internal Tween() { }
 
@@ -75,7 +75,6 @@ namespace DG.Tweening
         {
             if (apply == null) return;
             if (loopType == LoopType.Yoyo && loop % 2 == 1) apply(TweenClock.Evaluate(ease, 1f - p));
-            else if (loopType == LoopType.Incremental) apply(loop + TweenClock.Evaluate(ease, p));
             else apply(TweenClock.Evaluate(ease, p));
         }
     }
@@ -201,7 +200,7 @@ namespace DG.Tweening.Core
             {
                 case Ease.InBack: return c3 * p * p * p - c1 * p * p;
                 case Ease.OutBack: { float q = p - 1f; return 1f + c3 * q * q * q + c1 * q * q; }
-                default: return p;   // Linear and Unset
+                default: return p;   // Linear
             }
         }
     }

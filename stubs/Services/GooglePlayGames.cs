@@ -5,21 +5,16 @@ namespace GooglePlayGames.BasicApi
 {
     public class PlayGamesClientConfiguration
     {
-        public bool savedGamesEnabled;
-
         public class Builder
         {
-            bool savedGames;
-
             public Builder EnableSavedGames()
             {
-                savedGames = true;
                 return this;
             }
 
             public PlayGamesClientConfiguration Build()
             {
-                return new PlayGamesClientConfiguration { savedGamesEnabled = savedGames };
+                return new PlayGamesClientConfiguration();
             }
         }
     }
@@ -33,7 +28,6 @@ namespace GooglePlayGames
     {
         public static bool DebugLogEnabled;
         static PlayGamesPlatform instance;
-        public static PlayGamesClientConfiguration Configuration { get; private set; }
 
         public static PlayGamesPlatform Instance
         {
@@ -46,7 +40,6 @@ namespace GooglePlayGames
 
         public static void InitializeInstance(PlayGamesClientConfiguration config)
         {
-            Configuration = config;
         }
 
         public static PlayGamesPlatform Activate()

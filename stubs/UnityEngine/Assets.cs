@@ -93,8 +93,7 @@ namespace UnityEngine
     {
         Sprite() { }
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture };
     }
 
     public class Shader : Object
@@ -109,11 +108,7 @@ namespace UnityEngine
         public Vector2 mainTextureOffset { get; set; }
     }
 
-    public class AudioClip : Object
-    {
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-            => new AudioClip { name = name };
-    }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {

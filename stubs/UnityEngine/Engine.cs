@@ -13,7 +13,6 @@ namespace UnityEngine
         public const float FrameTime = 0.02f;
         static double now;
         static long frame;
-        public static float time => (float)now;
         public static int currentScene { get; private set; } = -1;
         public static event Action Resetting;
         public static event Action<float> Tick;
@@ -195,7 +194,7 @@ namespace UnityEngine
             foreach (GameObject g in all)
             {
                 g.destroyed = true;
-                foreach (Component c in g.components) { c.destroyed = true; if (c is MonoBehaviour mb) CancelInvokes(mb, null); }
+                foreach (Component c in g.components) { c.destroyed = true; if (c is MonoBehaviour mb) CancelInvokes(mb); }
                 objects.Remove(g);
             }
             go.transform.parent_?.children.Remove(go.transform);
@@ -209,7 +208,7 @@ namespace UnityEngine
                 StopCoroutines(mb);
                 if (mb.onEnabled) { mb.onEnabled = false; Call(mb, "OnDisable"); }
                 if (mb.awoken) Call(mb, "OnDestroy");
-                CancelInvokes(mb, null);
+                CancelInvokes(mb);
             }
             c.destroyed = true;
             c.gameObject?.components.Remove(c);
@@ -257,8 +256,6 @@ namespace UnityEngine
 
         static void Finish(Coroutine co) { co.done = true; coroutines.Remove(co); }
 
-        internal static void StopCoroutine(Coroutine co) { if (co != null) Finish(co); }
-
         internal static void StopCoroutines(MonoBehaviour b)
         {
             foreach (Coroutine co in coroutines.ToArray()) if (co.owner == (object)b) Finish(co);
@@ -271,8 +268,7 @@ namespace UnityEngine
             invokes.Add(new InvokeCall { b = b, name = name, due = now + delay, rate = rate, seq = invokeSeq++ });
         }
 
-        internal static void CancelInvokes(MonoBehaviour b, string name)
-            => invokes.RemoveAll(i => i.b == (object)b && (name == null || i.name == name));
+        internal static void CancelInvokes(MonoBehaviour b) => invokes.RemoveAll(i => i.b == (object)b);
 
         // ---- reflection calls ----
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -304,23 +300,16 @@ namespace UnityEngine
 
     namespace SceneManagement
     {
-        public struct Scene
-        {
-            public int buildIndex { get; internal set; }
-        }
-
         public static class SceneManager
         {
             /// <summary>Loads at the end of the current frame (Engine.Step).</summary>
             public static void LoadScene(int sceneBuildIndex) => Engine.RequestScene(sceneBuildIndex);
-            public static Scene GetActiveScene() => new Scene { buildIndex = Engine.currentScene };
         }
     }
 
     public static class Time
     {
         public static float deltaTime => Engine.FrameTime;
-        public static float time => Engine.time;
     }
 
     public static class SleepTimeout

@@ -37,7 +37,6 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public Transform transform => (Transform)components[0];
-        public bool activeSelf => activeSelf_;
         public bool activeInHierarchy
             => !destroyed && activeSelf_ && (transform.parent_ == null || transform.parent_.gameObject.activeInHierarchy);
 
@@ -150,13 +149,9 @@ namespace UnityEngine
         internal bool awoken, onEnabled, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public void StopCoroutine(Coroutine routine) => Engine.StopCoroutine(routine);
-        public void StopAllCoroutines() => Engine.StopCoroutines(this);
 
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Engine.CancelInvokes(this, null);
-        public void CancelInvoke(string methodName) => Engine.CancelInvokes(this, methodName);
     }
 
     public class YieldInstruction { }

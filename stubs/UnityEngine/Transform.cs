@@ -34,8 +34,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parent_; } set { SetParent(value); } }
         public Transform root => parent_ == null ? this : parent_.root;
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
 
         public void SetParent(Transform p) => SetParent(p, true);
