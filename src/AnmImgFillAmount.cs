@@ -55,9 +55,10 @@ public class AnmImgFillAmount : MonoBehaviour
 
     void PlayFillAmount()
     {
-        // Without an Image on this object nothing is tweened.
+        // Without an Image on this object nothing is tweened. Each play runs from startValue.
         if (GetComponent<Image>())
         {
+                GetComponent<Image>().fillAmount = startValue;
                 GetComponent<Image>().DOFillAmount(endValue, playTime).SetEase(easeType);
         }
     }

@@ -31,4 +31,10 @@ public class AnmMatMove : MonoBehaviour {
         GetComponent<Image>().material = myMat;
         myMat.DOOffset(new Vector2(1, 1), 2);
     }
+
+    void OnDisable()
+    {
+        // The copy is freed; the next enable makes a fresh one.
+        Destroy(myMat);
+    }
 }

@@ -38,7 +38,7 @@ public class AnmRotate : MonoBehaviour
         {
             // FastBeyond360 spins full turns for angles above 360, e.g. z=720 from 0 makes two
             // turns.
-            transform.DORotate(rotateAngel, rotateTime, RotateMode.FastBeyond360);
+            transform.DOLocalRotate(rotateAngel, rotateTime, RotateMode.FastBeyond360);
         }
 
     }

@@ -63,4 +63,10 @@ public class AnmScale : MonoBehaviour
         }
     }
 
+    void OnDisable()
+    {
+        // Stops the tween, endless ones too, so the next enable starts a single one.
+        transform.DOKill();
+    }
+
 }

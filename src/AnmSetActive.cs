@@ -21,7 +21,8 @@ public class AnmSetActive : MonoBehaviour
     void OnEnable()
     {
         // Called by method name, so renaming SetAC silently stops the auto-hide. Every enable
-        // schedules a new hide after delayTime.
+        // drops a hide still pending and schedules a new one after delayTime.
+        CancelInvoke("SetAC");
         Invoke("SetAC", delayTime);
     }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 public class AnmTools
 {
     //播放动画
-    public static void PlayGameObjectAnm(GameObject anmPrefab,GameObject anmGo,Transform parent = null)
+    public static void PlayGameObjectAnm(GameObject anmPrefab,ref GameObject anmGo,Transform parent = null)
 	{
 		if(anmGo == null)
 		{
@@ -23,7 +23,7 @@ public class AnmTools
 		anmGo.SetActive( true );
 	}
 
-    public static void PlayGameObjectAnm(GameObject anmPrefab, GameObject anmGo, Vector3 worldPositin)
+    public static void PlayGameObjectAnm(GameObject anmPrefab, ref GameObject anmGo, Vector3 worldPositin)
     {
         if (anmGo == null)
         {

@@ -85,6 +85,8 @@ public class BigWinAnm : MonoBehaviour {
 
 	void CollectCredits()
 	{
+        // Unbound at once, so a second press during the shrink collects nothing more.
+        collectButton.onClick.RemoveAllListeners();
         transform.FindChild("BetAnm").gameObject.SetActive(false);
         UIComForms.instance.CloseMask(0.3f);
         SoundList.PlayClose();

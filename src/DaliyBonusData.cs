@@ -4,7 +4,7 @@ using UnityEngine.Networking;
 using LitJson;
 
 /// <summary>
-/// Daily bonus state kept in PlayerPrefs: the day of year and streak index of the last collection.
+/// Daily bonus state kept in PlayerPrefs: the day number and streak index of the last collection.
 /// </summary>
 public class DaliyBonusData {
     private static DaliyBonusData instance;
@@ -63,9 +63,8 @@ public class DaliyBonusData {
         int index = 1;
 
         DateTime now = ConnectInternet.instance.connectTime;
-        // Uses only day-of-year, so a new year's 1 minus a stored 365 is negative and falls
-        // through to index 1.
-        int intervalDay = now.DayOfYear - GetInstance().LastCollectBonusDay;
+        // Days counted from year 1, so the interval holds across new year and a year's absence.
+        int intervalDay = (int)(now.Date.Ticks / TimeSpan.TicksPerDay) - GetInstance().LastCollectBonusDay;
         if (intervalDay == 0)
         {
             index = 0;//已领取
@@ -90,7 +89,7 @@ public class DaliyBonusData {
     {
 
         DateTime now = ConnectInternet.instance.connectTime;
-        if (GetInstance().LastCollectBonusDay == now.DayOfYear)
+        if (GetInstance().LastCollectBonusDay == (int)(now.Date.Ticks / TimeSpan.TicksPerDay))
         {
             return false;
         }
@@ -123,7 +122,7 @@ public class DaliyBonusData {
         // Saving the index before the day matters: GetCurBonusIndex reads the day to find the next
         // streak step.
         GetInstance().LastCollectBonusIndex = index;
-        GetInstance().LastCollectBonusDay = now.DayOfYear;
+        GetInstance().LastCollectBonusDay = (int)(now.Date.Ticks / TimeSpan.TicksPerDay);
         return value;
     }
 

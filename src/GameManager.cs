@@ -130,9 +130,8 @@ public class GameManager : MonoBehaviour
     /// <returns></returns>
     public static IEnumerator LoadImage(SceneEnum.SceneIndex idx, Image image)
     {
-        // Reads from Application.dataPath, which points at project files and is not a readable
-        // folder in every player build.
-        string path = "Resources/04Img/LevelIcon/" + idx.ToString() + ".png";
+        // Reads from the StreamingAssets folder, which every player build keeps as files.
+        string path = "04Img/LevelIcon/" + idx.ToString() + ".png";
 
         path = GetFilePath(path);
         WWW www = new WWW(path);
@@ -150,7 +149,12 @@ public class GameManager : MonoBehaviour
     {
         string path = string.Empty;
 
-        path = Application.dataPath + "/" + fileName;
+        path = Application.streamingAssetsPath + "/" + fileName;
+        // WWW takes a URL; only Android's streaming path comes with its scheme (jar:file://).
+        if (!path.Contains("://"))
+        {
+            path = "file://" + path;
+        }
 
         return path;
     }

@@ -37,10 +37,9 @@ public class UIChooseLogoForm : MonoBehaviour
         // gaps.
         while(true)
         {
-            GameObject go = Instantiate(aLogo);
-            // SetParent keeps world position by default, which can offset items under a layout
-            // group.
-            go.transform.SetParent(logos.transform);
+            GameObject go = Instantiate(aLogo, logos.transform, false);
+            // The copy keeps the template's local position and scale, whatever the canvas's scale.
+            go.transform.SetParent(logos.transform, false);
             go.GetComponent<Image>().sprite = PlayerData.LoadSpi(i);
             if (go.GetComponent<Image>().sprite == null)
             {

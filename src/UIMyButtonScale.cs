@@ -54,7 +54,9 @@ public class UIMyButtonScale : MonoBehaviour, IPointerClickHandler, IPointerDown
         this.button.transform.localScale = new Vector3(0.95f, 0.95f, 1f);
         if (this.isDown && this.isOnPointerDownEvent && this.OnPressDown != null)
             this.OnPressDown();
-        // The long press fires after 1 second only if isDown is still true at that moment.
+        // The long press fires 1 second after this press only if isDown is still true at that
+        // moment; an earlier press's timer is dropped.
+        CancelInvoke("LongDownEvent");
         if (this.isOnLongDownEvent) Invoke("LongDownEvent", 1f);
     }
 

@@ -65,9 +65,8 @@ public class UIVedioAdForm : MonoBehaviour
             {
                 LobbyUIRoot.instance.CheckAd();
                 GameData.GetCredits(reward);
-                // A destroyed Unity object compares equal to null, but this still throws if
-                // instance itself is null.
-                if (LobbyUIButton.instance.gameObject != null)
+                // A destroyed or missing lobby button compares equal to null, so no coins fly.
+                if (LobbyUIButton.instance != null)
                 {
                     AnmCoin.instance.ShowCoinAnm(LobbyUIButton.instance.adButton.transform, LobbyUIButton.instance.totalCreditsText.transform, 30, 3f);
                 }

@@ -88,6 +88,20 @@ public class ComponentTests : GameTest
         // The path snaps back when disabled.
         path.gameObject.SetActive(false);
         Near(Vector3.zero, path.transform.position);
+
+        // Enabled again, the fill replays from its start, and an endless pulse restarts alone.
+        scale.loopTimes = -1;
+        scale.gameObject.SetActive(false);
+        scale.gameObject.SetActive(true);
+        Wait(0.5f);
+        foreach (Component c in new Component[] { scale, fill })
+        {
+            c.gameObject.SetActive(false);
+            c.gameObject.SetActive(true);
+        }
+        Wait(0.1f);
+        Assert.InRange(fill.GetComponent<Image>().fillAmount, 0.02f, 0.1f);
+        Near(Vector3.zero, scale.transform.localScale);
     }
 
     [Fact]
@@ -167,8 +181,10 @@ public class ComponentTests : GameTest
         AnmScale template = Inactive<AnmScale>("Burst");
         template.setEndScale = 2f;
         template.transform.localPosition = new Vector3(7, 7, 0);
-        AnmTools.PlayGameObjectAnm(template.gameObject, null, stage.transform);
+        GameObject made = null;
+        AnmTools.PlayGameObjectAnm(template.gameObject, ref made, stage.transform);
         Transform burst = stage.transform.Find("Burst(Clone)");
+        Assert.Same(burst.gameObject, made);
         Assert.True(burst.gameObject.activeInHierarchy);
         Near(new Vector3(3, 0, 0), burst.position);
         Near(Vector3.zero, burst.localScale);
@@ -176,7 +192,7 @@ public class ComponentTests : GameTest
         Near(new Vector3(2, 2, 2), burst.localScale);
         Assert.False(template.gameObject.activeInHierarchy);
         // Given the object, it restarts it in place at a world position.
-        AnmTools.PlayGameObjectAnm(null, burst.gameObject, new Vector3(5, 5, 0));
+        AnmTools.PlayGameObjectAnm(null, ref made, new Vector3(5, 5, 0));
         Near(new Vector3(5, 5, 0), burst.position);
         Near(Vector3.zero, burst.localScale);
         Wait(0.5f);
@@ -245,16 +261,18 @@ public class ComponentTests : GameTest
         scale.OnPointerUp(new PointerEventData(null));
         scale.OnPointerClick(new PointerEventData(null));
         Near(Vector3.one, button.transform.localScale);
+        // A new press within the first press's second is timed from itself.
+        Assert.True(Host.Hold("ScaleButton", 0.7f));
         Wait(1f);
-        Assert.Equal(1, clicks);
+        Assert.Equal(2, clicks);
         Assert.Equal(0, longs);
 
         Assert.True(Host.Hold("ScaleButton", 1.2f));
         Assert.Equal(1, longs);
-        Assert.Equal(1, clicks);
+        Assert.Equal(2, clicks);
         Near(Vector3.one, button.transform.localScale);
         Click("ScaleButton");
-        Assert.Equal(2, clicks);
+        Assert.Equal(3, clicks);
         Assert.Equal(1, longs);
     }
 

@@ -157,8 +157,12 @@ public class LevelTests : GameTest
         Click("BigWinAnm/collectButton");
         Assert.Equal("\"1,000.00\"", Shown("BigWinAnm/winCreditsText"));
         Assert.Equal(LevelCTL.LevelStateType.PlayRoundWinAnm, LevelCTL.instance.GetCurStateType());
-        Click("BigWinAnm/collectButton");
+        // A second press while the popup shrinks collects nothing more.
+        Printed();
+        Assert.True(Host.Hold("BigWinAnm/collectButton", 0.1f));
+        Assert.True(Host.Hold("BigWinAnm/collectButton", 0.1f));
         Wait(2);
+        Assert.Single(Regex.Matches(Printed(), "♪ wooddoor_close"));
         Assert.Null(Host.Find("BigWinAnm"));
         Assert.Equal(LevelCTL.LevelStateType.None, LevelCTL.instance.GetCurStateType());
     }

@@ -60,7 +60,7 @@ public class LobbyTests : GameTest
     public void StreakFollowsConsecutiveDaysAndRestartsAfterAGapOrTheSeventh()
     {
         ConnectInternet.instance.GetInternetTime(null, false);
-        int today = ConnectInternet.instance.connectTime.DayOfYear;
+        int today = (int)(ConnectInternet.instance.connectTime.Date.Ticks / System.TimeSpan.TicksPerDay);
         DaliyBonusData bonus = DaliyBonusData.GetInstance();
         bonus.LastCollectBonusDay = today - 1;
         bonus.LastCollectBonusIndex = 3;

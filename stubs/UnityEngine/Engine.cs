@@ -268,7 +268,8 @@ namespace UnityEngine
             invokes.Add(new InvokeCall { b = b, name = name, due = now + delay, rate = rate, seq = invokeSeq++ });
         }
 
-        internal static void CancelInvokes(MonoBehaviour b) => invokes.RemoveAll(i => i.b == (object)b);
+        internal static void CancelInvokes(MonoBehaviour b, string name = null)
+            => invokes.RemoveAll(i => i.b == (object)b && (name == null || i.name == name));
 
         // ---- reflection calls ----
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
