@@ -63,8 +63,7 @@ public class DaliyBonusData {
         int index = 1;
 
         DateTime now = ConnectInternet.instance.connectTime;
-        // Days counted from year 1, so the interval holds across new year and a year's absence.
-        int intervalDay = (int)(now.Date.Ticks / TimeSpan.TicksPerDay) - GetInstance().LastCollectBonusDay;
+        int intervalDay = DayNumber(now) - GetInstance().LastCollectBonusDay;
         if (intervalDay == 0)
         {
             index = 0;//已领取
@@ -89,7 +88,7 @@ public class DaliyBonusData {
     {
 
         DateTime now = ConnectInternet.instance.connectTime;
-        if (GetInstance().LastCollectBonusDay == (int)(now.Date.Ticks / TimeSpan.TicksPerDay))
+        if (GetInstance().LastCollectBonusDay == DayNumber(now))
         {
             return false;
         }
@@ -122,8 +121,16 @@ public class DaliyBonusData {
         // Saving the index before the day matters: GetCurBonusIndex reads the day to find the next
         // streak step.
         GetInstance().LastCollectBonusIndex = index;
-        GetInstance().LastCollectBonusDay = (int)(now.Date.Ticks / TimeSpan.TicksPerDay);
+        GetInstance().LastCollectBonusDay = DayNumber(now);
         return value;
+    }
+
+    /// <summary>
+    /// Days counted from year 1, so intervals hold across new year and a year's absence.
+    /// </summary>
+    static int DayNumber(DateTime day)
+    {
+        return (int)(day.Date.Ticks / TimeSpan.TicksPerDay);
     }
 
     public float GetBonusValueWithDayIndex(int index)
