@@ -10,7 +10,7 @@ public class AnmTools
 	{
 		if(anmGo == null)
 		{
-			anmGo= GameObject.Instantiate( anmPrefab )as GameObject;
+			anmGo= GameObject.Instantiate( anmPrefab );
 			if(parent != null)
 			{
 				// localPosition is set after parenting, so the animation always sits at the
@@ -27,7 +27,7 @@ public class AnmTools
     {
         if (anmGo == null)
         {
-            anmGo = GameObject.Instantiate(anmPrefab) as GameObject;
+            anmGo = GameObject.Instantiate(anmPrefab);
         }
         // World position is used here, so no parent is needed.
         anmGo.transform.position = worldPositin;

@@ -145,7 +145,7 @@ public class GameData
         {
             // Gaining credits keeps the screen awake and restarts the countdown that
             // GameManager.Update uses to allow sleep again.
-            Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
             GameManager.instance.myScreenSleepTime = GameManager.instance.screenSleepTime;
 
             totalGetCredits = value;

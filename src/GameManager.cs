@@ -62,7 +62,7 @@ public class GameManager : MonoBehaviour
         {
             myScreenSleepTime = screenSleepTime;
             // Gives sleep back to the OS once the countdown runs out.
-            Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
         }
     }
 

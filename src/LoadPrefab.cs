@@ -19,7 +19,7 @@ public class LoadPrefab{
     {
         string path = "00Level/" + sceneIndex.ToString() + "/prefabs/" + sceneIndex.ToString();
         GameObject go = Resources.Load(path) as GameObject;
-        GameObject gob = GameObject.Instantiate(go) as GameObject;
+        GameObject gob = GameObject.Instantiate(go);
     }
     #endregion
 
@@ -31,7 +31,7 @@ public class LoadPrefab{
     {
         string path = "01UI/UI/" + gname + "/" + gname;
         GameObject go = Resources.Load(path) as GameObject;
-        GameObject gob = GameObject.Instantiate(go) as GameObject;
+        GameObject gob = GameObject.Instantiate(go);
         // Drops the "(Clone)" suffix so the object can be found by its plain name.
         gob.name = gname;
         if (parent)
@@ -53,7 +53,7 @@ public class LoadPrefab{
     {
         string path = "01UI/UI/" + gname + "/" + gname;
         GameObject go = Resources.Load(path) as GameObject;
-        GameObject gob = GameObject.Instantiate(go) as GameObject;
+        GameObject gob = GameObject.Instantiate(go);
         gob.name = gname;
         if (parent)
         {
@@ -70,7 +70,7 @@ public class LoadPrefab{
     {
         string path = "02Anms/" + gname + "/" + gname;
         GameObject go = Resources.Load(path) as GameObject;
-        GameObject gob = GameObject.Instantiate(go) as GameObject;
+        GameObject gob = GameObject.Instantiate(go);
         gob.name = gname;
         if (parent)
         {
