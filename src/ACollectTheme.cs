@@ -159,8 +159,6 @@ public class ACollectTheme : MonoBehaviour
         //得到奖励的钻石值
         int diamondNum = (int)(value * Random.Range(0, 0.1f));
 
-        float aValue = value / 100;
-
         GameData.WinCredits(rewardValue);
 
         GameData.gameData.TotalDiamonds += diamondNum;

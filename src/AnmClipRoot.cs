@@ -29,7 +29,6 @@ public class AnmClipRoot : MonoBehaviour
 
     public static void PlayAnmClip(string clipName)
     {
-        var clipPath = string.Empty;
         switch (clipName)
         {
         }

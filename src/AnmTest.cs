@@ -10,7 +10,6 @@ public class AnmTest : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Image img;
     }
 
     // Update is called once per frame

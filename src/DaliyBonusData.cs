@@ -102,21 +102,16 @@ public class DaliyBonusData {
     /// </summary>
     public float GetCurRewardValue()
     {
-        float value = 0;
         int index = GetCurBonusIndex();
-        DateTime now = ConnectInternet.instance.connectTime;
-
-        value = index * 5000;
-        return value;
+        return index * 5000;
     }
 
     public float CollectDailyBonus()
     {
 
-        float value = 0;
         int index = GetCurBonusIndex();
         DateTime now = ConnectInternet.instance.connectTime;
-        value = GetBonusValueWithDayIndex(index);
+        float value = GetBonusValueWithDayIndex(index);
 
         // Saving the index before the day matters: GetCurBonusIndex reads the day to find the next
         // streak step.

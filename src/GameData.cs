@@ -41,7 +41,6 @@ public class GameData
         get { return totalDiamonds; }
         set
         {
-            float oldValue = totalDiamonds;
             // No broadcast here, unlike TotalCredits, so diamond changes reach no listener.
             totalDiamonds = value;
             PlayerPrefs.SetFloat(GameData.totalDiamondsStr, totalDiamonds);
@@ -331,12 +330,6 @@ public class GameData
 
     public static string GetFilePath(string fileName)
     {
-        string path = string.Empty;
-
-
-        path = Application.streamingAssetsPath + "/" + fileName + ".json";
-
-
-        return path;
+        return Application.streamingAssetsPath + "/" + fileName + ".json";
     }
 }

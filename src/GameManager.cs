@@ -147,9 +147,7 @@ public class GameManager : MonoBehaviour
 
     public static string GetFilePath(string fileName)
     {
-        string path = string.Empty;
-
-        path = Application.streamingAssetsPath + "/" + fileName;
+        string path = Application.streamingAssetsPath + "/" + fileName;
         // WWW takes a URL; only Android's streaming path comes with its scheme (jar:file://).
         if (!path.Contains("://"))
         {

@@ -84,8 +84,6 @@ public class LevelUIAnms : MonoBehaviour {
 		private void PlayRoundWinAnm()
 		{
 				float curAryWinCredits = LevelCTL.instance.ARoundWinCredits; //本轮胜利额度
-				// Computed here but never read.
-				float winLinemultiples = curAryWinCredits / GameData.gameData.CurBet / 2;
 				isPlaying = true;
 
 				// The tiers stack on the ratio of win to bet. A win of 25 at a bet of 1 schedules

@@ -19,7 +19,7 @@ public class LoadPrefab{
     {
         string path = "00Level/" + sceneIndex.ToString() + "/prefabs/" + sceneIndex.ToString();
         GameObject go = Resources.Load(path) as GameObject;
-        GameObject gob = GameObject.Instantiate(go);
+        GameObject.Instantiate(go);
     }
     #endregion
 

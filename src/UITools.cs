@@ -32,9 +32,8 @@ public static class UITools
     /// Same as the GameObject overload but for a given array; calling either twice on one button
     /// adds two listeners.
     /// </summary>
-    public static void ButtonsAddListener(this Button[] go, UnityAction<AArge> act)
+    public static void ButtonsAddListener(this Button[] btns, UnityAction<AArge> act)
     {
-        Button[] btns = go;
         int iNums = btns.Length;
         for (int i = 0; i < iNums; i++)
         {
