@@ -34,7 +34,7 @@ public class DailyBonusForm : MonoBehaviour {
     void InitForm()
     {
         // Children must be named "1" to "7"; FindChild looks them up by those names.
-        for (int index = 1; index <= 7; index++)
+        for (int index = 1; index <= DaliyBonusData.MaxCollectIndex; index++)
         {
             bonusesTrans.FindChild(index.ToString()).GetComponentInChildren<Text>().text = DaliyBonusData.GetInstance().GetBonusValueWithDayIndex(index).ToString("n0") + "\ncredits";
         }

@@ -71,7 +71,7 @@ public class DaliyBonusData {
         {
             index = GetInstance().LastCollectBonusIndex + 1;
 
-            if (index > 7)
+            if (index > MaxCollectIndex)
             {
                 index = 1;
             }

@@ -40,13 +40,13 @@ public class MainMenuInLobby : MonoBehaviour {
 				closeButton.onClick.AddListener (CloseForm);
 
 				// A saved value of 0, or no saved value at all, means music is on.
-				if (PlayerPrefs.GetInt ("IsMusicOff", 0) == 0) {
+				if (PlayerPrefs.GetInt (Sound.isMusicOffStr, 0) == 0) {
 						musicToggle.isOn = true;
 				} else {
 						musicToggle.isOn = false;
 				}
 				// A saved value of 0, or no saved value at all, means sound is on.
-				if (PlayerPrefs.GetInt ("IsSoundOff", 0) == 0) {
+				if (PlayerPrefs.GetInt (Sound.isSoundOffStr, 0) == 0) {
 						soundToggle.isOn = true;
 				} else {
 						soundToggle.isOn = false;

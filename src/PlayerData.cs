@@ -117,8 +117,7 @@ public class PlayerData
                 // An index with no sprite falls back to logo 0; the index itself is still saved.
                 playerLogoSpi = Resources.Load<Sprite>("04Img/PlayerLogo/" + 0);
             }
-            // The message name is the value of playerLogoIndexStr, which UIPlayerInfoForm
-            // subscribes to as a literal.
+            // UIPlayerInfoForm listens to this message to refresh the logo it shows.
             Messenger.Broadcast<int>(playerLogoIndexStr, playerLogoIndex);
         }
     }

@@ -26,12 +26,12 @@ public class UIPlayerInfoForm : MonoBehaviour
     {
         instance = this;
         // Subscribed in Awake and removed in OnDestroy so a destroyed form is never called.
-        Messenger.AddListener<int>("playerLogoIndexStr", OnLogoChanged);
+        Messenger.AddListener<int>(PlayerData.playerLogoIndexStr, OnLogoChanged);
     }
 
     private void OnDestroy()
     {
-        Messenger.RemoveListener<int>("playerLogoIndexStr", OnLogoChanged);
+        Messenger.RemoveListener<int>(PlayerData.playerLogoIndexStr, OnLogoChanged);
     }
 
     // Use this for initialization
