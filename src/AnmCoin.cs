@@ -72,13 +72,13 @@ public class AnmCoin : MonoBehaviour
     /// 播放一个金币动画
     /// </summary>
     /// <param name="trans">Trans.</param>
-    private void PlayAAnm(Transform trans, Vector3 midtrans, Transform startTrans, Transform endTrans)
+    private void PlayAAnm(Transform trans, Vector3 midPos, Transform startTrans, Transform endTrans)
     {
         //初始化所有金币数据，播放ase动画
         trans.gameObject.SetActive(false);
         trans.gameObject.SetActive(true);
         trans.position = startTrans.position + new Vector3(Random.Range(-10, 10), Random.Range(-1, 1), 0);
-        trans.DOMove(midtrans + new Vector3(Random.Range(-100, 100), Random.Range(-100, 100), 0), 0.4f).SetEase(Ease.Linear).OnComplete(() =>
+        trans.DOMove(midPos + new Vector3(Random.Range(-100, 100), Random.Range(-100, 100), 0), 0.4f).SetEase(Ease.Linear).OnComplete(() =>
         {
             trans.DOMove(endTrans.position, 0.4f).SetEase(Ease.Linear).OnComplete(() =>
             {

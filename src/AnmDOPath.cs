@@ -29,7 +29,7 @@ public class AnmDOPath : MonoBehaviour
 
     private Vector3 myStartPosition;
     private Vector3[] path;
-    private Tweener twm;
+    private Tweener tweener;
 
 
     void Awake()
@@ -82,7 +82,7 @@ public class AnmDOPath : MonoBehaviour
     {
         // The tween is killed without completing and the object snaps back, so the next enable
         // replays from the start position.
-        twm.Kill(false);
+        tweener.Kill(false);
         transform.position = myStartPosition;
     }
 
@@ -100,7 +100,7 @@ public class AnmDOPath : MonoBehaviour
         {
             // loopTimes -1 loops forever, and then OnPlayEnd never fires; 10 is the path
             // resolution.
-            twm = transform.DOPath(path, playTime, pathType, PathMode.Full3D, 10).SetLoops(loopTimes, loopType).SetEase(easeType).OnComplete(OnPlayEnd);
+            tweener = transform.DOPath(path, playTime, pathType, PathMode.Full3D, 10).SetLoops(loopTimes, loopType).SetEase(easeType).OnComplete(OnPlayEnd);
         }
     }
 

@@ -100,8 +100,8 @@ public class AnmTextUI : MonoBehaviour
         // which takes about 0.8 s. Below 0.05 this truncates to 0 steps and the value jumps
         // straight to endValue.
         int playTimes = (int)(playTime * 20f);
-        float delatValue = (endValue - MyValue) / playTimes;
-        StartCoroutine(PlayDelat(MyValue, endValue, playTimes, delatValue, OnPlayEnd));
+        float deltaValue = (endValue - MyValue) / playTimes;
+        StartCoroutine(PlayDelta(MyValue, endValue, playTimes, deltaValue, OnPlayEnd));
     }
 
     public void DoDeltaChange(float endValue, float startValue, float playTime = 1f)
@@ -110,8 +110,8 @@ public class AnmTextUI : MonoBehaviour
         // The text shows startValue at once, before the first step is waited for.
         MyValue = startValue;
         int playTimes = (int)(playTime * 20f);
-        float delatValue = (endValue - MyValue) / playTimes;
-        StartCoroutine(PlayDelat(MyValue, endValue, playTimes, delatValue, OnPlayEnd));
+        float deltaValue = (endValue - MyValue) / playTimes;
+        StartCoroutine(PlayDelta(MyValue, endValue, playTimes, deltaValue, OnPlayEnd));
     }
 
     public void DoDeltaChange(float endValue, float startValue, UnityAction act, float playTime = 1f)
@@ -119,11 +119,11 @@ public class AnmTextUI : MonoBehaviour
         isStop = false;
         MyValue = startValue;
         int playTimes = (int)(playTime * 20f);
-        float delatValue = (endValue - MyValue) / playTimes;
-        StartCoroutine(PlayDelat(MyValue, endValue, playTimes, delatValue, act));
+        float deltaValue = (endValue - MyValue) / playTimes;
+        StartCoroutine(PlayDelta(MyValue, endValue, playTimes, deltaValue, act));
     }
 
-    IEnumerator PlayDelat(float startValue, float endValue, int playTimes, float deltaValue, UnityAction act)
+    IEnumerator PlayDelta(float startValue, float endValue, int playTimes, float deltaValue, UnityAction act)
     {
         MyValue = startValue;
         for (int i = 0; i < playTimes; i++)

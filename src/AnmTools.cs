@@ -23,14 +23,14 @@ public class AnmTools
 		anmGo.SetActive( true );
 	}
 
-    public static void PlayGameObjectAnm(GameObject anmPrefab, ref GameObject anmGo, Vector3 worldPositin)
+    public static void PlayGameObjectAnm(GameObject anmPrefab, ref GameObject anmGo, Vector3 worldPosition)
     {
         if (anmGo == null)
         {
             anmGo = GameObject.Instantiate(anmPrefab);
         }
         // World position is used here, so no parent is needed.
-        anmGo.transform.position = worldPositin;
+        anmGo.transform.position = worldPosition;
         anmGo.SetActive(false);
         anmGo.SetActive(true);
     }

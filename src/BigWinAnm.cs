@@ -16,7 +16,7 @@ public class BigWinAnm : MonoBehaviour {
 	float _winCredits;
 
 	UnityAction onEndAct;
-    private float bgmVa;
+    private float bgmVolume;
 	void Awake () {
 	
 	}
@@ -24,7 +24,7 @@ public class BigWinAnm : MonoBehaviour {
         collectButton.onClick.AddListener(SkipAnm);
         UIComForms.instance.ShowUIMask(0.9f);
         // Music volume is zeroed here and faded back to LevelCTL.instance.bgVolum on collect.
-        bgmVa = Sound.instances.m_bgSound.volume;
+        bgmVolume = Sound.instances.m_bgSound.volume;
         Sound.instances.m_bgSound.volume = 0;
         Invoke("PlaySound",2.2f);
 

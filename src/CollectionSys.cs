@@ -86,12 +86,12 @@ public class CollectionSys : MonoBehaviour
         get { return lootPoints; }
         set
         {
-            int v = lootPoints;
+            int oldValue = lootPoints;
             lootPoints = value;
             PlayerPrefs.SetInt(lootPointsStr, lootPoints);
             // Broadcasts old and new points, using the same string as both event name and
             // PlayerPrefs key.
-            Messenger.Broadcast(lootPointsStr, v, lootPoints);
+            Messenger.Broadcast(lootPointsStr, oldValue, lootPoints);
         }
     }
 

@@ -83,12 +83,12 @@ public class LevelUIAnms : MonoBehaviour {
 		//播放一轮获胜的动画
 		private void PlayRoundWinAnm()
 		{
-				float curAryWinCredits = LevelCTL.instance.ARoundWinCredits; //本轮胜利额度
+				float roundWinCredits = LevelCTL.instance.ARoundWinCredits; //本轮胜利额度
 				isPlaying = true;
 
 				// The tiers stack on the ratio of win to bet. A win of 25 at a bet of 1 schedules
 				// big (1 s), mega (4 s) and super (7.5 s).
-				if(curAryWinCredits >= GameData.gameData.CurBet*8)
+				if(roundWinCredits >= GameData.gameData.CurBet*8)
 				{
 						
 						// The mask appears only at the big-win threshold, which the higher tiers
@@ -96,11 +96,11 @@ public class LevelUIAnms : MonoBehaviour {
 						anmMask.gameObject.SetActive(true);
 						StartCoroutine(PlayBigWin(1));
 				}
-				if(curAryWinCredits >= GameData.gameData.CurBet*10)
+				if(roundWinCredits >= GameData.gameData.CurBet*10)
 				{
 						Invoke("PlayMegaWin",4);
 				}
-				if(curAryWinCredits >= GameData.gameData.CurBet*20)
+				if(roundWinCredits >= GameData.gameData.CurBet*20)
 				{
 						Invoke("PlaySuperWin",7.5f);
 				}

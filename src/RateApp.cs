@@ -25,12 +25,12 @@ public class RateApp : MonoBehaviour {
 		/// Each reward flag is 0 until that reward has been granted and 1 afterwards, and it is
 		/// stored in PlayerPrefs so it survives restarts.
 		/// </summary>
-		private int isLoacalReward;
+		private int isLocalReward;
 		public int IsLocalReward{
-				get{return isLoacalReward;}
+				get{return isLocalReward;}
 				set{
-						isLoacalReward = value;
-						PlayerPrefs.SetInt("RateApp_isLoacalReward",isLoacalReward);
+						isLocalReward = value;
+						PlayerPrefs.SetInt("RateApp_isLoacalReward",isLocalReward);
 				}
 		}
 
@@ -68,8 +68,8 @@ public class RateApp : MonoBehaviour {
 
 		//作为入口
 		public void StartRate(){
-				//每次都刷新isLoacalReward
-				isLoacalReward = PlayerPrefs.GetInt("RateApp_isLoacalReward",0);
+				//每次都刷新isLocalReward
+				isLocalReward = PlayerPrefs.GetInt("RateApp_isLoacalReward",0);
 				isGooglePlayReward = PlayerPrefs.GetInt("RateApp_isGooglePlayReward",0);
 				
 				OpenLocalRateForm ();

@@ -32,11 +32,11 @@ public class SaveFloat
         key = pkey;
         pdata = PlayerPrefs.GetFloat(key, defValue);
         // A logging listener is added per instance, so it stays registered for the app's lifetime.
-        Messenger.AddListener<float, float>(key, Nothing);
+        Messenger.AddListener<float, float>(key, LogChange);
         Debug.Log(key + "--->" + pdata);
     }
 
-    void Nothing(float old, float value)
+    void LogChange(float old, float value)
     {
         Debug.Log(key+"--->变化为:" + value);
     }

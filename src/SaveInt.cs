@@ -33,10 +33,10 @@ public class SaveInt
         key = pkey;
         pdata = PlayerPrefs.GetInt(key, defValue);
         // A logging listener is added per instance, so it stays registered for the app's lifetime.
-        Messenger.AddListener<int, int>(key, Nothing);
+        Messenger.AddListener<int, int>(key, LogChange);
         Debug.Log(key + "--->" + pdata);
     }
-    void Nothing(int oldValue,int value)
+    void LogChange(int oldValue,int value)
     {
         Debug.Log(key + oldValue + "--->变化为:" + value);
     }
