@@ -76,7 +76,7 @@ public class ACollectTheme : MonoBehaviour
         }
         else
         {
-            collectRewardText.SetAlpha(0.5f); ;
+            collectRewardText.SetAlpha(0.5f);
             collectRewardButtonImg.SetAlpha(0.5f);
             collectRewardButton.enabled = false;
         }

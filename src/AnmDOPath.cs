@@ -45,7 +45,7 @@ public class AnmDOPath : MonoBehaviour
         {
             myStartPosition = startTranform.position;
         }
-        if (endTransform != (null))
+        if (endTransform != null)
         {
             // endTransform's position, read once here, becomes the last waypoint.
             pathList.Add(endTransform.position);

@@ -70,7 +70,7 @@ public class DailyBonusForm : MonoBehaviour {
     public static void ShowForm()
     {
         UIComForms.instance.ShowUIMask(0.6f);
-          LoadPrefab.LoadUI("DailyBonusForm", UIComForms.instance.transform);
+        LoadPrefab.LoadUI("DailyBonusForm", UIComForms.instance.transform);
         Sound.instances.PlayEffect("wooddoor_open", 1);
     }
     public void CloseForm()

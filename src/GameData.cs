@@ -223,8 +223,8 @@ public class GameData
 
     public static void CostCredits(float credits)
     {
-            // No floor is applied, so spending more than the balance leaves a negative total.
-            gameData.TotalCredits -= credits;
+        // No floor is applied, so spending more than the balance leaves a negative total.
+        gameData.TotalCredits -= credits;
         gameData.TotalCostCredits += credits;
 
         if (LevelUIRoot.instance.gameObject != null)

@@ -165,7 +165,7 @@ public class PlayerData
             {
                 // Unlike the setter, this has no fallback to 0, so a missing sprite stays null and
                 // is retried on each read.
-                playerLogoSpi = Resources.Load<Sprite>("04Img/PlayerLogo/" + PlayerLogoIndex); ;
+                playerLogoSpi = Resources.Load<Sprite>("04Img/PlayerLogo/" + PlayerLogoIndex);
             }
             return playerLogoSpi;
         }

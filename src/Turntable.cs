@@ -117,6 +117,6 @@ public class Turntable : MonoBehaviour
         transform.FindChild("BetAnm").gameObject.SetActive(false);
         Sound.instances.PlayEffect("wooddoor_close");
         UIComForms.instance.CloseMask(0.3f);
-        transform.DOScaleY(0.0f, 0.3f).OnComplete(() => Destroy(gameObject)); ;
+        transform.DOScaleY(0.0f, 0.3f).OnComplete(() => Destroy(gameObject));
     }
 }

@@ -27,7 +27,7 @@ public class UIMyButtonScale : MonoBehaviour, IPointerClickHandler, IPointerDown
 
     private void Start()
     {
-        button = base.gameObject.GetComponent<Button>();
+        button = gameObject.GetComponent<Button>();
     }
 
     public event Action OnClick;
@@ -42,53 +42,53 @@ public class UIMyButtonScale : MonoBehaviour, IPointerClickHandler, IPointerDown
     {
         // Click fires only if the press began here and was not cancelled by exit, enter or a long
         // press.
-        if (isDown && isOnPointerClickEvent && this.OnClick != null)
-            this.OnClick();
-        this.isDown = false;
-        this.button.transform.localScale = Vector3.one;
+        if (isDown && isOnPointerClickEvent && OnClick != null)
+            OnClick();
+        isDown = false;
+        button.transform.localScale = Vector3.one;
     }
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        this.isDown = true;
-        this.button.transform.localScale = new Vector3(0.95f, 0.95f, 1f);
-        if (this.isDown && this.isOnPointerDownEvent && this.OnPressDown != null)
-            this.OnPressDown();
+        isDown = true;
+        button.transform.localScale = new Vector3(0.95f, 0.95f, 1f);
+        if (isDown && isOnPointerDownEvent && OnPressDown != null)
+            OnPressDown();
         // The long press fires 1 second after this press only if isDown is still true at that
         // moment; an earlier press's timer is dropped.
         CancelInvoke("LongDownEvent");
-        if (this.isOnLongDownEvent) Invoke("LongDownEvent", 1f);
+        if (isOnLongDownEvent) Invoke("LongDownEvent", 1f);
     }
 
     public void OnPointerExit(PointerEventData eventData)
     {
-        if (this.isDown && this.isOnPointerExitEvent && this.OnClickExit != null)
-            this.OnClickExit();
-        this.isDown = false;
-        this.button.transform.localScale = Vector3.one;
+        if (isDown && isOnPointerExitEvent && OnClickExit != null)
+            OnClickExit();
+        isDown = false;
+        button.transform.localScale = Vector3.one;
     }
 
     public void OnPointerUp(PointerEventData eventData)
     {
         // Release only restores the scale; isDown is cleared by the click or exit that follows.
-        this.button.transform.localScale = Vector3.one;
+        button.transform.localScale = Vector3.one;
     }
 
     public void OnPointerEnter(PointerEventData eventData)
     {
         // Entering clears isDown, so a press must begin after the pointer enters to count as a
         // click.
-        this.isDown = false;
-        this.button.transform.localScale = new Vector3(1.02f, 1.02f, 1f);
+        isDown = false;
+        button.transform.localScale = new Vector3(1.02f, 1.02f, 1f);
     }
 
     private void LongDownEvent()
     {
-        if (this.isDown)
+        if (isDown)
         {
-            if (this.OnLongDown != null)
-                this.OnLongDown();
-            this.isDown = false;
+            if (OnLongDown != null)
+                OnLongDown();
+            isDown = false;
         }
     }
 }

@@ -77,7 +77,7 @@ public class UIPlayerInfoForm : MonoBehaviour
         Sound.instances.PlayEffect("wooddoor_close");
         // The shrink runs for 0.35 seconds while the mask fades for 0.2, so the panel outlives the
         // mask.
-        transform.DOScale(0.0f, 0.35f).OnComplete(() => Destroy(gameObject)); ;
+        transform.DOScale(0.0f, 0.35f).OnComplete(() => Destroy(gameObject));
 
     }
 

@@ -61,7 +61,7 @@ public class UIShop : MonoBehaviour
         Sound.instances.PlayEffect("wooddoor_close");
         // The panel shrinks for 0.2 seconds and is then destroyed, matching the 0.2-second mask
         // fade.
-        transform.DOScale(0.0f, 0.2f).OnComplete(() => Destroy(gameObject)); ;
+        transform.DOScale(0.0f, 0.2f).OnComplete(() => Destroy(gameObject));
     }
 
     /// <summary>

@@ -48,7 +48,7 @@ public class UIVedioAdForm : MonoBehaviour
     {
         UIComForms.instance.CloseMask(0.2f);
         Sound.instances.PlayEffect("wooddoor_close");
-        transform.DOScale(0.0f, 0.2f).OnComplete(() => Destroy(gameObject)); ;
+        transform.DOScale(0.0f, 0.2f).OnComplete(() => Destroy(gameObject));
     }
 
     /// <summary>
