@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// This class sits in a file named UIComForms.cs.
+/// Names the values a data label can show (UIType); its callbacks are empty.
 /// </summary>
 public class UIDataShow : MonoBehaviour
 {
