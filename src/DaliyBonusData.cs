@@ -103,7 +103,7 @@ public class DaliyBonusData {
     public float GetCurRewardValue()
     {
         int index = GetCurBonusIndex();
-        return index * 5000;
+        return GetBonusValueWithDayIndex(index);
     }
 
     public float CollectDailyBonus()
